@@ -23,7 +23,7 @@ namespace Welririx.Core
 			Message = message;
 		}
 
-		public bool IsNoDataFound { get { return Code == 100; } }
+		public bool IsNoDataFound { get { return Code == NoDataFound.Code; } }
 	}
 
 	public static class Strings
