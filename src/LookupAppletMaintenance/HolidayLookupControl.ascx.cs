@@ -19,7 +19,6 @@ using System.Collections;
 namespace Welririx.Resources
 {
 	/// <summary>
-
 	///		Summary description for Holiday.
 	///		CE-404 Resource Lookup maintenance
 	///	</summary>
